@@ -471,11 +471,11 @@ public static float env_check;
 			car_2.SetActive (false);
 			lock1.SetActive (false);
 			nextlock1.SetActive (false);
-			lock2.SetActive (false);
-			nextlock2.SetActive (false);
-			lock3.SetActive (true);
-			nextlock3.SetActive (true);
-			if(PlayerPrefs.GetFloat("L21")==21){lock1.SetActive(false);nextlock1.SetActive(false);}
+			lock2.SetActive (true);
+			nextlock2.SetActive (true);
+			lock3.SetActive (false);
+			nextlock3.SetActive (false);
+			if(PlayerPrefs.GetFloat("L21")==21){lock2.SetActive(false);nextlock2.SetActive(false);}
 		}
 		if (Level_Manager.taxicheck == 4) {
 			ferrari.SetActive (false);
