@@ -298,7 +298,7 @@ public class JobTests : Play
         Assert.False(Shown("completer_panel"));
         Wait(2);
         Assert.True(Shown("completer_panel") && Shown("nextbutton"));
-        Assert.False(Vehicles.Any(Shown));
+        Assert.DoesNotContain(Vehicles, Shown);
         Assert.Equal(0.01f, Time.timeScale);
         Assert.Equal(4, PlayerPrefs.GetFloat("L4"));
         Wait(1);
