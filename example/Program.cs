@@ -25,7 +25,6 @@ static class Program
     static readonly string[] Vehicles = { "ferrari", "hammar", "car1", "car2" };
 
     static Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
-    static Dictionary<string, Material> materials = new Dictionary<string, Material>();
     static List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 
     static void Main()
@@ -64,7 +63,7 @@ static class Program
     static void Build(string shown, params (string Object, Type Script)[] parts)
     {
         objects = new Dictionary<string, GameObject>();
-        materials = new Dictionary<string, Material>();
+        var materials = new Dictionary<string, Material>();
         scripts = parts.Select(p => (MonoBehaviour)Part(Get(p.Object), p.Script)).ToList();
         foreach (var script in scripts)
             foreach (var field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
