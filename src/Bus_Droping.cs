@@ -112,7 +112,7 @@ public class Bus_Droping : MonoBehaviour
             {
                 car1_cam_animation.SetActive(true);
 
-                
+                car1.GetComponent<Rigidbody>().isKinematic = true;
 
                 car1_passenger.SetActive(true);
 

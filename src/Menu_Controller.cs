@@ -296,7 +296,7 @@ public static float env_check;
 			lock3.SetActive (false);
 			nextlock3.SetActive (false);
 
-			if(PlayerPrefs.GetFloat("L21")==21){lock1.SetActive(false);nextlock1.SetActive(false);}
+			if(PlayerPrefs.GetFloat("L21")==21){lock2.SetActive(false);nextlock2.SetActive(false);}
 		}
 		if(Level_Manager.taxicheck == 4){
 			ferrari.SetActive (false);
@@ -319,7 +319,7 @@ public static float env_check;
 			nextlock2.SetActive (false);
 			lock3.SetActive (true);
 			nextlock3.SetActive (true);
-			if(PlayerPrefs.GetFloat("L22")==22){lock2.SetActive(false);nextlock2.SetActive(false);}
+			if(PlayerPrefs.GetFloat("L22")==22){lock3.SetActive(false);nextlock3.SetActive(false);}
 		}
 	}
 	/// <summary>
@@ -397,7 +397,7 @@ public static float env_check;
 			nextlock2.SetActive (true);
 			lock3.SetActive (false);
 			nextlock3.SetActive (false); 
-			if(PlayerPrefs.GetFloat("L21")==21){lock1.SetActive(false);nextlock1.SetActive(false);}
+			if(PlayerPrefs.GetFloat("L21")==21){lock2.SetActive(false);nextlock2.SetActive(false);}
 		}
 		if(Level_Manager.taxicheck == 4){
 			ferrari.SetActive (false);
@@ -420,7 +420,7 @@ public static float env_check;
 			nextlock2.SetActive (false);
 			lock3.SetActive (true);
 			nextlock3.SetActive (true);
-			if(PlayerPrefs.GetFloat("L22")==22){lock2.SetActive(false);nextlock2.SetActive(false);}
+			if(PlayerPrefs.GetFloat("L22")==22){lock3.SetActive(false);nextlock3.SetActive(false);}
 		}
 	}
 	/// <summary>
@@ -488,7 +488,7 @@ public static float env_check;
 			nextlock2.SetActive (false);
 			lock3.SetActive (true);
 			nextlock3.SetActive (true);
-			if(PlayerPrefs.GetFloat("L22")==22){lock2.SetActive(false);nextlock2.SetActive(false);}
+			if(PlayerPrefs.GetFloat("L22")==22){lock3.SetActive(false);nextlock3.SetActive(false);}
 		}
 	}
 	/// <summary>
