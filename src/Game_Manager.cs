@@ -63,8 +63,8 @@ public class Game_Manager : MonoBehaviour {
 
         // Time.timeScale and AudioListener.volume are global and survive scene loads. The last
         // scene may have left time at 0.001 from a pause or 0.01 from a crash.
-        AudioListener.volume = 01f;
-        Time.timeScale = 01f;
+        AudioListener.volume = 1f;
+        Time.timeScale = 1f;
     }
 
     void Start()
@@ -158,7 +158,7 @@ public class Game_Manager : MonoBehaviour {
         // so a 1 second WaitForSeconds lasts about 1000 real seconds.
         Time.timeScale = .001f;
 
-        AudioListener.volume = 01f;
+        AudioListener.volume = 1f;
 
 
 
@@ -167,15 +167,15 @@ public class Game_Manager : MonoBehaviour {
     {
         Resume_Removal_Ads();
 
-        Time.timeScale = 01f;
-        AudioListener.volume = 01f;
+        Time.timeScale = 1f;
+        AudioListener.volume = 1f;
 
     }
     public void Restart()
     {
 
 
-        AudioListener.volume = 01f;
+        AudioListener.volume = 1f;
 
         // Both branches load the same scene. An env_check other than 1 or 2 loads nothing and
         // leaves the time scale unchanged.
@@ -200,7 +200,7 @@ public class Game_Manager : MonoBehaviour {
     public void Next()
     {
 
-        AudioListener.volume = 01f;
+        AudioListener.volume = 1f;
 
         if (Menu_Controller.env_check == 1f)
         {
@@ -223,7 +223,7 @@ public class Game_Manager : MonoBehaviour {
     public void Menu()
     {
 
-        Time.timeScale = 01f;
+        Time.timeScale = 1f;
         SceneManager.LoadScene(0);
 
     }
@@ -419,9 +419,7 @@ public class Game_Manager : MonoBehaviour {
     /// </summary>
     public void Adinitializtion()
     {
-        string appKey = "YOUR_HEYZAP_PUBLISHER_ID";
-
-        HeyzapAds.Start(appKey, HeyzapAds.FLAG_NO_OPTIONS);
+        HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
         HZInterstitialAd.Fetch();
 
 

@@ -55,7 +55,7 @@ public class Level_Manager : MonoBehaviour
     /// vehicle 4. Both are floats compared exactly with whole numbers. Only 1 to 10 and 1 to 4
     /// match, and a value like 2.5 or 11 activates no level or no vehicle.
     /// </summary>
-    public static float levelcheck = 01f;
+    public static float levelcheck = 1f;
     public static float taxicheck = 4f;
 
     // Use this for initialization
