@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test for each job of ../shared/JOBS.md, named after it.</summary>
+/// <summary>One test for each job that the game offers a player, named after it.</summary>
 public class JobTests : Play
 {
     static int Count(string text, string line) => Regex.Matches(text, Regex.Escape(line)).Count;
@@ -22,7 +22,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job01_LoadingScreen()
+    public void LoadingScreen()
     {
         Load(0);
         Assert.True(Shown("loadingsc"));
@@ -45,7 +45,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job02_Environment()
+    public void EnvironmentChoice()
     {
         Load(0);
         Click<Menu_Controller>(m => m.Green());
@@ -55,7 +55,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job03_CarPicker()
+    public void CarPicker()
     {
         Load(0);
         Click<Menu_Controller>(m => m.Right_Check());
@@ -77,7 +77,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job04_CarUnlockByAd()
+    public void CarUnlockByAd()
     {
         Load(0);
         Advertisement.Initialize("game id");
@@ -91,7 +91,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job05_LevelChoice()
+    public void LevelChoice()
     {
         Load(0);
         Wait(4.1f);
@@ -113,7 +113,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job06_SavedUnlocksShown()
+    public void SavedUnlocksShown()
     {
         PlayerPrefs.SetFloat("L4", 4);
         PlayerPrefs.SetFloat("L12", 12);
@@ -129,7 +129,7 @@ public class JobTests : Play
     [Theory]
     [InlineData(1, "levelpanel_1", "levelpanel_2")]
     [InlineData(2, "levelpanel_2", "levelpanel_1")]
-    public void Job07_BackFromALevel(int env, string panel, string other)
+    public void BackFromALevel(int env, string panel, string other)
     {
         Level(env, 3, 1);
         Click<Game_Manager>(g => g.Next());
@@ -141,7 +141,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job08_RateUsAndPrivacy()
+    public void RateUsAndPrivacy()
     {
         Load(0);
         Click<Menu_Controller>(m => m.RateUS());
@@ -156,7 +156,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job09_MenuAdPlacements()
+    public void MenuAdPlacements()
     {
         Load(0);
         Said();
@@ -176,7 +176,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job10_LevelStart()
+    public void LevelStart()
     {
         Level(1, 3, 2);
         Assert.True(Shown("level3") && Shown("hammar") && Shown("camerahammar"));
@@ -192,7 +192,7 @@ public class JobTests : Play
     [Theory]
     [InlineData(1, "skybox1", "terrar1", "terrar2", null)]
     [InlineData(2, "skybox2", "terrar2", "terrar1", "roadtexture2")]
-    public void Job11_VehicleAndEnvironment(int env, string sky, string terrain, string otherTerrain, string road)
+    public void VehicleAndEnvironment(int env, string sky, string terrain, string otherTerrain, string road)
     {
         Level(env, 1, 3);
         Assert.Equal(new[] { false, false, true, false }, Vehicles.Select(v => Part<RCC_CarControllerV3>(v).enabled));
@@ -206,7 +206,7 @@ public class JobTests : Play
 
     /// <summary>Also the rule that the third press returns to buttons and the cycle starts again.</summary>
     [Fact]
-    public void Job12_Steering()
+    public void Steering()
     {
         Level(1, 1, 1);
         bool[] Images() => new[] { Part<Image>("steering").enabled, Part<Image>("left").enabled, Part<Image>("right").enabled };
@@ -226,7 +226,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job13_Camera()
+    public void Camera()
     {
         Level(1, 2, 4);
         Assert.True(Shown("cameraCar2"));
@@ -239,7 +239,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job14_PauseResumeRestartNextMenu()
+    public void PauseResumeRestartNextMenu()
     {
         Level(1, 5, 1);
         Said();
@@ -266,7 +266,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job15_PickUp()
+    public void PassengerPickUp()
     {
         Level(1, 1, 2);
         Part<RCC_CarControllerV3>("hammar").speed = 0;
@@ -287,7 +287,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job16_DropOffLevelComplete()
+    public void DropOffLevelComplete()
     {
         Level(1, 3, 2);
         PickUp("hammar");
@@ -306,7 +306,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job17_Crash()
+    public void Crash()
     {
         Level(1, 2, 1);
         Said();
@@ -323,7 +323,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job18_Guides()
+    public void Guides()
     {
         Level(1, 4, 3);
         Facing(O("arrow"), O("s4").transform.position);
@@ -338,7 +338,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job19_TimedLevel()
+    public void TimedLevel()
     {
         Level_Manager2.levelcheck = 3;
         Level_Manager2.buscheck = 1;

@@ -110,7 +110,7 @@ public abstract class Play
         Load(1);
     }
 
-    /// <summary>The pick-up of job 15 with a stopped vehicle: boards, counts the passenger, opens the drop-off.</summary>
+    /// <summary>The pick-up with a stopped vehicle: boards, counts the passenger, opens the drop-off.</summary>
     protected static void PickUp(string vehicle)
     {
         Part<RCC_CarControllerV3>(vehicle).speed = 0;

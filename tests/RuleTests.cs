@@ -31,7 +31,7 @@ public class RuleTests : Play
         Assert.True(Shown(car));
     }
 
-    /// <summary>Issue 4: leaving a sub-screen on car 3 shows car 3's locks, not car 4's.</summary>
+    /// <summary>Leaving a sub-screen on car 3 shows car 3's locks, not car 4's.</summary>
     [Fact]
     public void BackOnCar3ShowsItsOwnLock()
     {
